@@ -126,6 +126,43 @@ namespace com.galnotia.sw.client.proxy.dotnet
         }
 
         /// <summary>
+        /// Get entities matching an expression that the back end interprets, one page at a time.
+        /// PageSize 0 means all matching entities; else the page Page of PageSize entities,
+        /// counting from 0.
+        /// </summary>
+        /// <param name="SessionId">For future authentification</param>
+        /// <param name="Expression">Criteria for the entities</param>
+        /// <param name="Page">Page number, from 0</param>
+        /// <param name="PageSize">Entities per page, 0 for all</param>
+        public virtual async Task<IEnumerable<TEntity>> GetAsync(Guid SessionId, string Expression, Int32 Page = 0, Int32 PageSize = 0)
+        {
+            var url = new Uri(
+                $"{baseUrl}/{SessionId.ToString("D")}/{AppUrl}/{typeof(TEntity).Name.ToLower()}/query/{WebUtility.UrlEncode(Expression)}/{Page}/{PageSize}")
+                .AbsoluteUri;
+            using (var httpClient = new HttpClient())
+            {
+                var response = await httpClient.GetAsync(url);
+                if (response.StatusCode != HttpStatusCode.OK)
+                    return null;
+
+                string stringResult = await response.Content.ReadAsStringAsync();
+                return JsonConvert.DeserializeObject<IEnumerable<TEntity>>(stringResult);
+            }
+        }
+
+        /// <summary>
+        /// Get the first entity matching an expression
+        /// </summary>
+        /// <param name="SessionId">For future authentification</param>
+        /// <param name="Expression">Criteria for the entity</param>
+        /// <returns>null when none matches or the request failed</returns>
+        public virtual async Task<TEntity> GetOneAsync(Guid SessionId, string Expression)
+        {
+            var entities = await GetAsync(SessionId, Expression, 0, 1);
+            return entities?.FirstOrDefault();
+        }
+
+        /// <summary>
         /// Sends a free-form expression that the back end interprets. The caller chooses the result
         /// type T. Any non-200 status yields default(T), which is null for reference types and zero
         /// or false for value types.
@@ -153,6 +190,21 @@ namespace com.galnotia.sw.client.proxy.dotnet
             var au = string.Concat(value.Select(x => (x =='(' || x == ')' || x == '[' || x == ']' || x == '\\') ?
 "\\"+x.ToString() : x.ToString()));
             return Uri.EscapeUriString(au);
+        }
+
+        /// <summary>
+        /// Remove entities matching an expression
+        /// </summary>
+        /// <param name="SessionId">For future authentification</param>
+        /// <param name="Expression">Criteria for the entities</param>
+        /// <returns>false when the entities could not be read or one removal failed</returns>
+        public virtual async Task<bool> RemoveAsync(Guid SessionId, string Expression)
+        {
+            var entities = await GetAsync(SessionId, Expression);
+            if (entities == null)
+                return false;
+
+            return await RemoveRangeAsync(SessionId, entities);
         }
 
         /// <summary>

@@ -1,0 +1,9 @@
+namespace com.galnotia.sw.model.local.jasmin
+{
+    /// <summary>
+    /// UseCaseBusinessObject record of jasmin.local
+    /// </summary>
+    public class UseCaseBusinessObject : BaseClass
+    {
+    }
+}
