@@ -82,6 +82,8 @@ foreach (var (app, entities) in apps)
             : Results.BadRequest());
 }
 
+Morpheus.Map(server, records);
+
 server.Run();
 
 /// <summary>
