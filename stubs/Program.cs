@@ -42,7 +42,7 @@ server.MapPost($"{sessionRoute}/mandateregister/{{sessionId:guid}}/{{mandateId:g
 server.MapGet($"{sessionRoute}/mandategetbycredential/{{sessionId:guid}}", (Guid sessionId) =>
     sessions.TryGetValue(sessionId, out var user)
         ? Results.Json(mandates.GetValueOrDefault(user, new List<Guid>()).Select(m => new { MandateId = m }))
-        : Results.NotFound());
+        : Results.NotFound("Unknown session."));
 
 // Records of every app and type (caller: src/BaseProxy.cs). The session id is not checked.
 var apps = new Dictionary<string, string>

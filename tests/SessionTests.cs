@@ -40,6 +40,7 @@ namespace com.galnotia.sw.client.proxy.dotnet.tests
             Assert.True(await session.MandateRegisterAsync(first, two));
             Assert.Equal(new[] { one, two }, (await session.MandateGetByCredentialAsync(second)).Select(m => m.MandateId));
             Assert.False(await session.MandateRegisterAsync(Guid.NewGuid(), one));
+            Assert.Null(await session.MandateGetByCredentialAsync(Guid.NewGuid()));
         }
     }
 }

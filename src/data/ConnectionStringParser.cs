@@ -17,16 +17,16 @@ namespace com.galnotia.sw.client.proxy.dotnet.data
 
             var properties = connectionString.Split(';');
 
-            // Keys match by prefix and are case-sensitive, so a key also matches any longer key
-            // that starts with it.
-            var properList = properties.Where(x => x.StartsWith(key, StringComparison.InvariantCulture));
+            // Keys match up to their '=' and are case-sensitive, so a longer key that starts
+            // with the key doesn't match.
+            var properList = properties.Where(x => x.StartsWith(key + "=", StringComparison.InvariantCulture));
 
             if ((properList == null)
                 || (!properList.Any()))
                 throw new ArgumentException(String.Format("Connection string doesn't contain a {0} property.", key));
 
-            // SingleOrDefault throws if more than one entry starts with the key.
-            var property = properties.SingleOrDefault(x => x.StartsWith(key, StringComparison.InvariantCulture));
+            // SingleOrDefault throws if the key is given more than once.
+            var property = properties.SingleOrDefault(x => x.StartsWith(key + "=", StringComparison.InvariantCulture));
             // Returns only the text between the first and the second '=' of the entry.
             var value = property.Split('=')[1];
             return value;

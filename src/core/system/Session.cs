@@ -112,7 +112,10 @@ namespace com.galnotia.sw.client.proxy.dotnet.core.system
             {
                 var url = $"{this.baseUrl}/sw/core/system/session/mandategetbycredential/{SessionId}";
                 var response = await httpClient.GetAsync(url);
-                // The body is deserialized without a status check.
+                // Any status other than 200 is reported as null, whatever the body holds.
+                if (response.StatusCode != System.Net.HttpStatusCode.OK)
+                    return null;
+
                 var stringJson = await response.Content.ReadAsStringAsync();
                 // If the body is the JSON literal null, the result is null rather than an empty
                 // list.
