@@ -187,9 +187,9 @@ namespace com.galnotia.sw.client.proxy.dotnet
         {
             // Puts a backslash before ( ) [ ] and before the backslash itself. For example, "a(b)"
             // becomes "a\(b\)", which is then URI-escaped. A null value throws.
-            var au = string.Concat(value.Select(x => (x =='(' || x == ')' || x == '[' || x == ']' || x == '\\') ?
+            var escaped = string.Concat(value.Select(x => (x =='(' || x == ')' || x == '[' || x == ']' || x == '\\') ?
 "\\"+x.ToString() : x.ToString()));
-            return Uri.EscapeUriString(au);
+            return Uri.EscapeUriString(escaped);
         }
 
         /// <summary>
