@@ -28,8 +28,7 @@ namespace com.galnotia.sw.client.proxy.dotnet.data
             // SingleOrDefault throws if the key is given more than once.
             var property = properties.SingleOrDefault(x => x.StartsWith(key + "=", StringComparison.InvariantCulture));
             // Returns only the text between the first and the second '=' of the entry.
-            var value = property.Split('=')[1];
-            return value;
+            return property.Split('=')[1];
         }
     }
 }
