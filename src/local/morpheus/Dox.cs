@@ -127,7 +127,7 @@ namespace com.galnotia.sw.client.proxy.dotnet.local.morpheus
                 var response = await httpClient.PostAsync(url, content);
                 // The body is read before the status is checked, so the full response is consumed
                 // even on failure.
-                var res = await response.Content.ReadAsStringAsync();
+                string stringResult = await response.Content.ReadAsStringAsync();
 
                 // Any non-200 status gives null, with no further detail to the caller.
                 if (response.StatusCode != HttpStatusCode.OK)
@@ -138,7 +138,6 @@ namespace com.galnotia.sw.client.proxy.dotnet.local.morpheus
                   
                 fileContent.Dispose();
 
-                string stringResult = await response.Content.ReadAsStringAsync();
                 // On success the back end returns the stored Dox as JSON, which is parsed here.
                 return JsonConvert.DeserializeObject<model.local.morpheus.Dox>(stringResult);
             }
